@@ -58,7 +58,7 @@ public static class Host {
 			case "leave": Touch(w, "OnCollisionExit", true); break;
 			case "set": Set(w[1].Split('.'), w[2]); break;
 			case "show":
-				GameObject root = w.Length > 1 ? Find(w[1]) : null;
+				GameObject root = w.Length < 2 ? null : Engine.objects.FirstOrDefault(g => g.name == w[1]) ?? throw new Exception("no object is named " + w[1]);
 				foreach (GameObject g in Engine.objects.Where(g => root == null ? g.activeInHierarchy : g == root || Engine.Under(g.transform, root.transform)))
 					Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + string.Concat(g.components.Select(c => c.ToString()).Where(s => s != "").Select(s => " | " + s)));
 				break;

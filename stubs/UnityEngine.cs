@@ -151,7 +151,11 @@ public class GUISkin : Object { }
 public class HideInInspector : Attribute { }
 
 public class AudioListener : Behaviour {
-	public static float volume = 1;
+	internal static float level = 1;
+	public static float volume {
+		get { return level; }
+		set { if (value != level) Console.WriteLine("Volume " + value); level = value; }
+	}
 }
 
 public class AudioSource : Behaviour {
@@ -299,7 +303,7 @@ internal static class Engine {
 
 	internal static void Reset() {
 		objects.Clear(); doomed.Clear(); routines.Clear(); PlayerPrefs.ints.Clear();
-		Time.time = 0; Time.timeScale = 1; AudioListener.volume = 1;
+		Time.time = 0; Time.timeScale = 1; AudioListener.level = 1;
 		Application.pending = null; Application.quit = false; Input.down = Input.up = null;
 	}
 
