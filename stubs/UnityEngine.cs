@@ -21,13 +21,17 @@ public class Object {
 		GameObject source = (GameObject)original;
 		GameObject copy = new GameObject(source.name + "(Clone)");
 		copy.tag = source.tag;
-		foreach (Component c in source.components.Skip(1)) copy.Attach((Component)c.MemberwiseClone());
+		foreach (Component c in source.components.Skip(1)) {
+			Component clone = (Component)c.MemberwiseClone();
+			if (clone is MonoBehaviour) ((MonoBehaviour)clone).started = false;
+			copy.Attach(clone);
+		}
 		copy.transform.position = position;
 		copy.transform.rotation = rotation;
 		return copy;
 	}
 
-	public static void Destroy(Object o) { Engine.doomed.Add(o); }
+	public static void Destroy(Object o) { if (o) Engine.doomed.Add(o); }
 
 	public static Object FindObjectOfType(Type type) {
 		return Engine.Active().SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
@@ -321,7 +325,7 @@ internal static class Engine {
 		foreach (MonoBehaviour s in scripts) if (Live(s)) Call(s, "Update");
 		foreach (var r in routines.ToList()) {
 			object wait = r.Value.Current;
-			if (!Live(r.Key)) routines.Remove(r);
+			if (!r.Key || !r.Key.gameObject.activeInHierarchy) routines.Remove(r);
 			else if (!(wait is WaitForSeconds && ((WaitForSeconds)wait).until > Time.time) && !(wait is AsyncOperation && !((AsyncOperation)wait).isDone)) Step(r);
 		}
 		foreach (Object o in doomed) {
