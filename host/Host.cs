@@ -24,7 +24,8 @@ public static class Host {
 		Application.levels = new[] { "LevelSelect", "Loading", "AllLevels", "Preload" };
 		Application.build = Build;
 		Exec("load 0");
-		Engine.Frame();
+		Engine.Frame(); // the menu's Start runs, as before a player's first click
+
 	}
 
 	/// <summary>
@@ -222,7 +223,8 @@ public static class Host {
 			sign.indicator.AddComponent<Renderer>();
 			GameObject gate = Child(ring, "Ring" + i + "Collision");
 			gate.AddComponent<Collider>();
-			gate.AddComponent<RingCollision>().ring = next = ring;
+			gate.AddComponent<RingCollision>().ring = ring;
+			next = ring;
 		}
 
 		foreach (string tag in new[] { "Land", "landdingBox", "LandScene", "DeadCollider", "Scene", "wheel" }) {
