@@ -25,7 +25,6 @@ public static class Host {
 		Application.build = Build;
 		Exec("load 0");
 		Engine.Frame(); // the menu's Start runs, as before a player's first click
-
 	}
 
 	/// <summary>
