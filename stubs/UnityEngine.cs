@@ -301,6 +301,7 @@ public static class Input {
 internal static class Engine {
 	internal static List<GameObject> objects = new List<GameObject>();
 	internal static List<Object> doomed = new List<Object>();
+	static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 	static List<KeyValuePair<MonoBehaviour, IEnumerator>> routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 
 	internal static IEnumerable<GameObject> Active() { return objects.Where(g => g.activeInHierarchy); }
@@ -324,9 +325,8 @@ internal static class Engine {
 		}
 		foreach (MonoBehaviour s in scripts) if (Live(s)) Call(s, "Update");
 		foreach (var r in routines.ToList()) {
-			object wait = r.Value.Current;
 			if (!r.Key || !r.Key.gameObject.activeInHierarchy) routines.Remove(r);
-			else if (!(wait is WaitForSeconds && ((WaitForSeconds)wait).until > Time.time) && !(wait is AsyncOperation && !((AsyncOperation)wait).isDone)) Step(r);
+			else if (!Waiting(r.Value.Current)) Step(r);
 		}
 		foreach (Object o in doomed) {
 			GameObject g = o as GameObject;
@@ -339,6 +339,13 @@ internal static class Engine {
 		doomed.Clear();
 		objects.RemoveAll(g => g.destroyed);
 		if (Application.pending != null) Load();
+	}
+
+	// A coroutine waits out its WaitForSeconds in game time, and its AsyncOperation until the load.
+	static bool Waiting(object wait) {
+		WaitForSeconds seconds = wait as WaitForSeconds;
+		AsyncOperation load = wait as AsyncOperation;
+		return seconds != null ? seconds.until > Time.time : load != null && !load.isDone;
 	}
 
 	static void Load() {
@@ -372,7 +379,9 @@ internal static class Engine {
 	// Calls a script's method by name, public or private, as the engine does; an exception is
 	// printed, as the engine's console would show it, and the frame goes on.
 	internal static object Call(MonoBehaviour s, string method, params object[] args) {
-		MethodInfo m = s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+		string key = s.GetType().FullName + "." + method + "/" + args.Length;
+		MethodInfo m;
+		if (!methods.TryGetValue(key, out m)) methods[key] = m = s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 			.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
 		try { return m == null ? null : m.Invoke(s, args); }
 		catch (TargetInvocationException e) { Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message); return null; }
