@@ -515,6 +515,11 @@ public class GameUI : MonoBehaviour {
 		Time.timeScale = 1f;
 		telescope.SetActive(true);
 		
+		if(play)
+		{
+			play.Active = true;
+		}
+		
 		Pause_Panel.SetActive(false);
 		
 		radarSystem.SetActive(true);
@@ -553,6 +558,8 @@ public class GameUI : MonoBehaviour {
 			GlobalScripts.Levelsuccesflag = false;
 			GlobalScripts.LanddingSuccesFlag = false;
 			GlobalScripts.landdingfindFlag = false;
+			if (GlobalScripts.soundBool) AudioListener.volume = 1f;
+			Time.timeScale = 1f;
 			Application.LoadLevel("Loading");		
 	}
 	

@@ -169,6 +169,13 @@ public class JobTests {
 		Assert.True(ui.Every_Panel.activeSelf && ui.Speed_Panel.activeSelf && ui.telescope.activeSelf);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(1, Time.timeScale);
+		Assert.True(Get<PlayerController>("PlayerController").Active);
+
+		// Replay from the pause panel: the level loads again, with time and sound back.
+		Do("click GameUIManager StopFunc", "run 0.02");
+		Assert.Contains("Loading level AllLevels", Do("click GameUIManager Replay_Button", "run 1.1"));
+		Assert.Equal(1, AudioListener.volume);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
