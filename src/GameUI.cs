@@ -62,8 +62,8 @@ public class GameUI : MonoBehaviour {
 	
 	EnemyIndicator enemyIndicator;
 	
-	FlightSystem flsystem;
-	PlayerController play;
+	FlightSystem flightSystem;
+	PlayerController playerController;
 	
 	public GUISkin skin;
 	
@@ -105,7 +105,7 @@ public class GameUI : MonoBehaviour {
 	
 	float fadeTimer = 1f;
 	
-	private bool isWinShow;
+	private bool isPanelShown;
 	
 	public bool showRingDirection;
 	public Transform aktRingPos;
@@ -132,12 +132,11 @@ public class GameUI : MonoBehaviour {
 		GlobalScripts.weapOkLocked = false;
 		GlobalScripts.focusShowflag = false;
 		GlobalScripts.Levelsuccesflag = false;
-		GlobalScripts.Levelsuccesflag = false;
 		GlobalScripts.LanddingSuccesFlag = false;
 		GlobalScripts.landdingfindFlag = false;
 		GameManager game = (GameManager)FindObjectOfType(typeof(GameManager));
-		play = (PlayerController)FindObjectOfType(typeof(PlayerController));
-		flsystem = (FlightSystem)FindObjectOfType(typeof(FlightSystem));
+		playerController = (PlayerController)FindObjectOfType(typeof(PlayerController));
+		flightSystem = (FlightSystem)FindObjectOfType(typeof(FlightSystem));
 		 
 		enemyIndicator.IndiCatDontShowFlag = true;
 		GlobalScripts.Mode = 0;
@@ -190,9 +189,7 @@ public class GameUI : MonoBehaviour {
 			GlobalScripts.timebombflag = true;
 		}
 		
-		string displayTime = GetTimeString(levelTime);
-		
-		timeUILabel.text = displayTime;
+		timeUILabel.text = GetTimeString(levelTime);
 		
 	}
 	
@@ -202,36 +199,34 @@ public class GameUI : MonoBehaviour {
 	/// </summary>
 	string GetTimeString(float sec)
 	{
-		string displayTime = "00:00:00";
+		int minutes = (int)sec / 60;
+		int seconds = (int)sec - minutes * 60;
+		int hundredths = (int)((sec - (int)sec) * 100f);
 		
-		int intTimer = (int)sec / 60;
-		int intTimer2 = (int)sec - intTimer * 60;
-		int intTimer3 = (int)((sec - (int)sec) * 100f);
+		string secondsText, hundredthsText;
 		
-		string intTimer2Back, intTimer3Back;
+		hundredthsText = hundredths.ToString();
 		
-		intTimer3Back = intTimer3.ToString();
-		
-		if(intTimer3 < 10)
+		if(hundredths < 10)
 		{
-			intTimer3Back = "0" + intTimer3.ToString();
+			hundredthsText = "0" + hundredths.ToString();
 		}
 
-		intTimer2Back = intTimer2.ToString();
+		secondsText = seconds.ToString();
 		
-		if(intTimer2 < 10)
+		if(seconds < 10)
 		{
-			intTimer2Back = "0" + intTimer2.ToString();
+			secondsText = "0" + seconds.ToString();
 		}
 
-		string intTimerBack = intTimer.ToString();
+		string minutesText = minutes.ToString();
 		
-		if(intTimer < 10)
+		if(minutes < 10)
 		{
-			intTimerBack = "0" + intTimer.ToString();
+			minutesText = "0" + minutes.ToString();
 		}
 
-		displayTime = intTimerBack + ":" + intTimer2Back;
+		string displayTime = minutesText + ":" + secondsText;
 		// Writes the label as a side effect, so callers that only want the string still update the
 		// HUD.
 		timeUILabel.text = displayTime;
@@ -343,11 +338,11 @@ public class GameUI : MonoBehaviour {
 		
 		
 
-		// Mode 2 is the pause state set by StopFunc. isWinShow stops this block from running again
+		// Mode 2 is the pause state set by StopFunc. isPanelShown stops this block from running again
 		// every frame until Resume_Button clears it.
-		if (GlobalScripts.Mode ==2 && GlobalScripts.Mode !=1 && !isWinShow)
+		if (GlobalScripts.Mode ==2 && GlobalScripts.Mode !=1 && !isPanelShown)
 		{
-			isWinShow = true;
+			isPanelShown = true;
 			
 			enemyIndicator.IndiCatDontShowFlag = false;
 			telescope.SetActive(false);
@@ -360,9 +355,9 @@ public class GameUI : MonoBehaviour {
 
             if (GlobalScripts.soundBool) AudioListener.volume = 0f;       
 			
-			if(play)
+			if(playerController)
 			{
-				play.Active = false; //disable input for clicks and camera movement
+				playerController.Active = false; //disable input for clicks and camera movement
 			}
 			
 			Screen.lockCursor = false;
@@ -371,9 +366,9 @@ public class GameUI : MonoBehaviour {
 			Time.timeScale = 0f;
 			
 		}
-		else if (GlobalScripts.Mode ==1 && !isWinShow)
+		else if (GlobalScripts.Mode ==1 && !isPanelShown)
 		{
-			isWinShow = true;
+			isPanelShown = true;
 
 			lockedLabel.SetActive(false);
 			deadCamera.gameObject.SetActive(true);
@@ -401,13 +396,13 @@ public class GameUI : MonoBehaviour {
 			
 		}
 		
-		if(GlobalScripts.Levelsuccesflag && !isWinShow)
+		if(GlobalScripts.Levelsuccesflag && !isPanelShown)
 		{
-			isWinShow = true;
+			isPanelShown = true;
 			
-			if(play)
+			if(playerController)
 			{
-				play.Active = false; //disable input for clicks and camera movement
+				playerController.Active = false; //disable input for clicks and camera movement
 			}
 			
 			Screen.lockCursor = false;
@@ -485,7 +480,7 @@ public class GameUI : MonoBehaviour {
 	/// </summary>
 	public void enemyHealth()
 	{
-		enemy_healthbar.fillAmount = (float)GlobalScripts.currEnemyHealth / (float)(GlobalScripts.initEnemyCount*100) ;
+		enemy_healthbar.fillAmount = (float)GlobalScripts.currEnemyHealth / (GlobalScripts.initEnemyCount*100);
 		
 	}
 	
@@ -507,7 +502,7 @@ public class GameUI : MonoBehaviour {
 	{
 	    if (GlobalScripts.soundBool) AudioListener.volume = 1f;
 			
-		isWinShow = false;	
+		isPanelShown = false;	
 		
 		enemyIndicator.IndiCatDontShowFlag = true;
 		GlobalScripts.inShowFlag = true;
@@ -515,9 +510,9 @@ public class GameUI : MonoBehaviour {
 		Time.timeScale = 1f;
 		telescope.SetActive(true);
 		
-		if(play)
+		if(playerController)
 		{
-			play.Active = true;
+			playerController.Active = true;
 		}
 		
 		Pause_Panel.SetActive(false);
