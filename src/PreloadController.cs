@@ -3,18 +3,11 @@ using System.Collections;
 
 public class PreloadController : MonoBehaviour
 {
-	public PreloadController ()
-	{
-			
-	}
-	
-	
 	// Automatically starts as a coroutine once the level has loaded by Unity unless you specify otherwise.
 	private IEnumerator Start ()
 	{
-		AsyncOperation async = Application.LoadLevelAsync ("AllLevels");
 		// The coroutine resumes only after AllLevels has loaded; nothing follows.
-		yield return async;
+		yield return Application.LoadLevelAsync ("AllLevels");
 
 	}
 	

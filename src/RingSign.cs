@@ -27,8 +27,7 @@ public class RingSign : MonoBehaviour {
 			indicator.renderer.material.color = c;
 		}
 		
-		GameObject control = GameObject.Find("GameUIManager");
-		gameLogic = control.transform.GetComponent<GameUI>();
+		gameLogic = GameObject.Find("GameUIManager").transform.GetComponent<GameUI>();
 		
 	}
 	

@@ -46,10 +46,9 @@ public class Selectmanage : MonoBehaviour
 
 	public void levelselect (UIButton uibutton)
 	{
-		int levelId = 0;
 		// The button's name must be its level number counted from 1; a name that is not a number
 		// makes Convert.ToInt32 throw.
-		levelId = Convert.ToInt32 (uibutton.name);
+		int levelId = Convert.ToInt32 (uibutton.name);
 
 		//locked levels can't be selected
 		if (!(levelId == 1) & PlayerPrefs.GetInt ("level_num") < (levelId - 1)) {

@@ -6,7 +6,7 @@ public class audioacces : MonoBehaviour
 	void Start ()
 	{
 
-		((Camera)camera).enabled = true;
+		camera.enabled = true;
 		// Enables a listener only if this object already has one; none is added.
 		if (gameObject.GetComponent<AudioListener> ()) {
 			gameObject.GetComponent<AudioListener> ().enabled = true;

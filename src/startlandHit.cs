@@ -16,17 +16,17 @@ public class startlandHit : MonoBehaviour
 	
 	void OnCollisionEnter (Collision collision)
 	{
-	bool faq = false;
+	bool tagMatched = false;
 		
 		
 		// Tags must match exactly; an empty array never fires.
 		for (int i = 0; i<Tag.Length; i++) {
 			if (collision.gameObject.tag == Tag [i]) {
-				faq = true;
+				tagMatched = true;
 			}
 		}
 
-		if (faq) {
+		if (tagMatched) {
 			// Advances the particles one second in a single call.
 			patcl.Simulate (1);
 		}

@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class wheelcll : MonoBehaviour
 {
-	DamageManager damageMG;
+	DamageManager damageManager;
 
 	// Use this for initialization
 	void Start ()
 	{
-		damageMG = (DamageManager)FindObjectOfType (typeof(DamageManager));
+		damageManager = (DamageManager)FindObjectOfType (typeof(DamageManager));
 	}
 
 	void OnCollisionEnter (Collision collision)
