@@ -12,10 +12,10 @@ using Xunit;
 /// One test a job of shared/JOBS.md, each played through the host's scenes and commands from a
 /// fresh start of the game.
 /// </summary>
-public class JobTests {
+public class GameTests {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests() {
+	public GameTests() {
 		foreach (var f in typeof(GlobalScripts).GetFields()) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 		GlobalScripts.soundBool = GlobalScripts.Start_splash = true;
 		groundtrigger.triggered = 0;
@@ -40,7 +40,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job1_MenuOpensOnlyUnlockedLevels() {
+	public void MenuOpensOnlyUnlockedLevels() {
 		Assert.NotNull(Get("SplashImag"));
 		Do("click Menu Play_Button");
 		Assert.Null(Get("panel1"));
@@ -57,7 +57,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job2_SoundToggleIsKeptByTheMenu() {
+	public void SoundToggleIsKeptByTheMenu() {
 		Do("click Menu sound_Button", "load LevelSelect", "run 0.02");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal("Sound2", Get<UIButton>("soundbt").normalSprite);
@@ -67,7 +67,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job3_ExitPanelAndQuit() {
+	public void ExitPanelAndQuit() {
 		Do("key Escape");
 		Assert.True(Get("panelExit") && !Get("panel1"));
 		Do("click Menu Really_Exit_No");
@@ -78,13 +78,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job4_LinksOpenTheirUrls() {
+	public void LinksOpenTheirUrls() {
 		string said = Do("click Menu More_Button", "click Menu Rate_Button", "click Menu PressedPrivacyBtn");
 		Assert.Equal(3, Regex.Matches(said, "^Opening URL https?://\\S+$", RegexOptions.Multiline).Cast<Match>().Select(m => m.Value).Distinct().Count());
 	}
 
 	[Fact]
-	public void Job5_SpinnerStepsThenLoadsTheLevelOnce() {
+	public void SpinnerStepsThenLoadsTheLevelOnce() {
 		Assert.DoesNotContain("AllLevels", Do("load Loading", "run 0.06"));
 		Transform spin = Get("spinPannel").transform;
 		Assert.Equal(Quaternion.Euler(0, 0, 40).z, spin.rotation.z, 4);
@@ -96,13 +96,13 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job6_PreloadLoadsTheLevelsAtOnce() {
+	public void PreloadLoadsTheLevelsAtOnce() {
 		Assert.Contains("Loading level AllLevels", Do("load Preload", "run 0.02"));
 		Assert.Equal("AllLevels", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void Job7_EachLevelStartsWithItsBriefingThenPlays() {
+	public void EachLevelStartsWithItsBriefingThenPlays() {
 		int[] targets = { 1, 3, 5, 8, 1 };
 		List<string> briefings = new List<string>();
 		GameUI ui = null;
@@ -128,7 +128,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job8_ClockCountsDownWarnsAndEndsInDefeat() {
+	public void ClockCountsDownWarnsAndEndsInDefeat() {
 		GameUI ui = Play(1);
 		Do("run 174.5");
 		Assert.Equal("00:20", ui.timeUILabel.text);
@@ -142,7 +142,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job9_HealthBarsFollowDamage() {
+	public void HealthBarsFollowDamage() {
 		GameUI ui = Play(1);
 		Do("set GlobalScripts.damage_player 75", "run 0.02");
 		Assert.Equal(0.75f, ui.player_healthbar.fillAmount, 4);
@@ -151,7 +151,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job10_PauseFreezesAndResumeRestores() {
+	public void PauseFreezesAndResumeRestores() {
 		GameUI ui = Play(2);
 		Do("run 15.1", "click GameUIManager StopFunc", "run 0.02");
 		string clock = ui.timeUILabel.text;
@@ -179,7 +179,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job11_DefeatShowsTheDeadPanelAndItsButtonsLoad() {
+	public void DefeatShowsTheDeadPanelAndItsButtonsLoad() {
 		foreach (var (button, scene) in new[] { ("Replay_Button", "Loading"), ("Main_Button", "LevelSelect"), ("Menu_Button", "LevelSelect") }) {
 			GameUI ui = Play(3);
 			Do("run 15.1", "click GameUIManager GameOver", "run 0.02");
@@ -192,7 +192,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job12_VictoryOpensTheNextLevel() {
+	public void VictoryOpensTheNextLevel() {
 		GameUI ui = Play(1);
 		Do("set GlobalScripts.Levelsuccesflag true", "run 0.02");
 		Assert.Equal(0, Time.timeScale);
@@ -211,7 +211,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job13_HudSignalsFollowTheFlags() {
+	public void HudSignalsFollowTheFlags() {
 		GameUI ui = Play(1);
 		Do("set GlobalScripts.weapOkLocked true", "set GlobalScripts.changGGFlag true", "set GlobalScripts.landingBoxFlag false", "run 0.02");
 		Assert.True(ui.lockedLabel.activeSelf && ui.double_collider.activeSelf && GlobalScripts.autoFalg);
@@ -223,7 +223,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job14_GunSoundsPlayAndStop() {
+	public void GunSoundsPlayAndStop() {
 		GameUI ui = Play(1);
 		Assert.Contains("Sound SoundGun3 plays", Do("click GameUIManager SoundFunc 2"));
 		Assert.True(ui.audio.isPlaying);
@@ -232,7 +232,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job15_RingCourseSignsPointsAndCountsPasses() {
+	public void RingCourseSignsPointsAndCountsPasses() {
 		GameUI ui = Play(1);
 		Do("run 0.1");
 		float alpha = Get<Renderer>("Ring1Indicator").material.color.a;
@@ -264,7 +264,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job16_RingPickupRaisesItsFlag() {
+	public void RingPickupRaisesItsFlag() {
 		Play(1);
 		Do("enter ringTonGua Player");
 		Assert.True(Get<OtherScripts>("OtherScripts").ringTonguaFlag);
@@ -272,7 +272,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job17_CrashOnLandFailsTheMission() {
+	public void CrashOnLandFailsTheMission() {
 		GameUI ui = Play(1);
 		Do("enter LandCollitionDead Scene", "run 0.02");
 		Assert.NotNull(Get("Player"));
@@ -285,7 +285,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job18_LandingAndZoneFlags() {
+	public void LandingAndZoneFlags() {
 		Play(1);
 		Do("leave LandBox Player", "hit LandBox Scene");
 		Assert.False(GlobalScripts.landingBoxFlag);
@@ -305,7 +305,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job19_ContactEffectsFollowTheirTags() {
+	public void ContactEffectsFollowTheirTags() {
 		Play(1);
 		Assert.Equal("wheelwheel", Do("hit wheelcll wheel", "hit wheelcll Land").Trim());
 		ParticleSystem particles = Get<ParticleSystem>("patcl");
@@ -316,7 +316,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job20_FollowersAndRulerGauge() {
+	public void FollowersAndRulerGauge() {
 		Play(1);
 		Do("set Cmapos.Transform.position 1,2,3", "set campos.Transform.position 5,7,9", "set GlobalScripts.ruler_rot_Z 51", "run 0.02");
 		Assert.Equal(new Vector3(1, 2, 3), Get("SkyDompos").transform.position);
@@ -328,7 +328,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job21_SubmarineDivesAndSurfaces() {
+	public void SubmarineDivesAndSurfaces() {
 		Play(1);
 		GameObject sub = Get("jamsuDo");
 		// Seconds from the start and whether the submarine is up then: the first wait up is
@@ -342,7 +342,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job22_BombLeavesItsParentAndFlies() {
+	public void BombLeavesItsParentAndFlies() {
 		Play(1);
 		Transform bomb = Get("bombbulldet").transform;
 		Assert.Null(bomb.parent);
@@ -358,7 +358,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job23_CameraAndItsListenerAreEnabled() {
+	public void CameraAndItsListenerAreEnabled() {
 		Play(1);
 		Assert.True(Get<Camera>("audioacces").enabled && Get<AudioListener>("audioacces").enabled);
 	}
